@@ -1,0 +1,6 @@
+namespace ExportXDChartToPDF119194
+{
+    public partial class App : System.Windows.Application
+    {
+    }
+}

@@ -82,9 +82,8 @@ namespace ExportXDChartToPDF119194
             {
 
                 RenderTargetBitmap target;
-                // Elements 800 or more pixels tall are rendered at 60 DPI. The pixel size still
-                // comes from ActualWidth and ActualHeight, so the content is drawn at 60/96 scale.
-                // A 525x900 element fills only about 328x562 of the bitmap.
+                // Elements 800 or more pixels tall are rendered at 60 DPI, into a bitmap of 60/96
+                // their size, so the whole element fills it: a 525x900 element gives 328x562 pixels.
                 if (element.ActualHeight < 800)
                 {
                     target = new RenderTargetBitmap((int)element.ActualWidth,
@@ -93,8 +92,8 @@ namespace ExportXDChartToPDF119194
                 }
                 else
                 {
-                    target = new RenderTargetBitmap((int)element.ActualWidth,
-                                       (int)element.ActualHeight, 60d, 60d,
+                    target = new RenderTargetBitmap((int)(element.ActualWidth * 60 / 96),
+                                       (int)(element.ActualHeight * 60 / 96), 60d, 60d,
                                          PixelFormats.Pbgra32);
                 }
 

@@ -3,7 +3,6 @@
 // section on a page of its own, its texts and images from the top in the order they were added.
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using Infragistics.Documents.Reports.Report.Section;
 using Infragistics.Documents.Reports.Report.Text;
 using PdfSharp.Drawing;
@@ -45,6 +44,7 @@ namespace Infragistics.Documents.Reports.Report
         public void Publish(string fileName, FileFormat format)
         {
             var font = new XFont("Arial", 12);
+            double lineHeight = font.GetHeight();
             using (var document = new PdfDocument())
             {
                 foreach (ReportSection section in sections)
@@ -60,8 +60,8 @@ namespace Infragistics.Documents.Reports.Report
                             if (text != null)
                             {
                                 graphics.DrawString(text.Content, font, XBrushes.Black,
-                                    new XRect(Margin, top, width, font.GetHeight()), XStringFormats.TopLeft);
-                                top += font.GetHeight();
+                                    new XRect(Margin, top, width, lineHeight), XStringFormats.TopLeft);
+                                top += lineHeight;
                                 continue;
                             }
                             XImage image = ((Graphics.Image)element).Picture;
